@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class deleteAllPlayerPrefs : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		PlayerPrefs.DeleteAll ();
+	}
+}
