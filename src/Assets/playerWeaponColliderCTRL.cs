@@ -21,7 +21,7 @@ public class playerWeaponColliderCTRL : MonoBehaviour {
 		if(other.CompareTag("powerUp")){
 			powerUpType tempType = other.transform.parent.GetComponent<powerUpCTRL>().chosenPowerUp;
 			switch(currentWeapon){
-				case playerUnits.A_null:
+				case playerUnits.A_absorber:
 					hook.getPowerUp(tempType, other.transform.parent.position);
 					other.transform.parent.GetComponent<powerUpCTRL>().recycle();
 					transform.parent.GetComponent<playerWeaponCTRL>().recycle();
@@ -44,7 +44,7 @@ public class playerWeaponColliderCTRL : MonoBehaviour {
 
 			//player unit weapon type handling (special case)
 			switch(tempPlayerWeaponCtrl.playerWeaponType){
-				case playerUnits.A_null:	//no damage to any viruses.
+				case playerUnits.A_absorber:	//no damage to any viruses.
 					soundHook.playSFX(sfxClip.noDamageToEnemy);
 					hook.launchFx(particleSystemType.hit, tempEnemyCtrl.transform.position);
 					tempPlayerWeaponCtrl.recycle();

@@ -95,21 +95,3 @@ public enum unitType
 	enemyUnit,
 	powerUp
 }
-public enum virusUnits
-{
-	VB_trojanData = 0,
-	VC_bullet,
-	VD_shieldBomb,
-	VE_codeAbsorber,
-	VF_bitShifter,
-	VG_neuralWhip,
-	VH_wall,
-	VI_remoteCannon,
-	VJ_trueFalse,
-	VK_drainBit,
-	VL_megaDrainBit,
-	VM_DrillTrain,
-	VN_protectedData,
-	VO_spikedOrb,
-	VP_movingWall
-}
