@@ -276,7 +276,11 @@ public static class Scenes {
 			weakpoint.hasWeakpoint = true;
 			weakpoint.weakpoint = Make("glow", model);
 			weakpoint.weakpoint.AddComponent<Renderer>();
-			if (virus == virusUnits.VG_neuralWhip) model.AddComponent<neuralWhipCtrl>().neuralWhipBulletPF = bullet;
+			if (virus == virusUnits.VG_neuralWhip) {
+				var whip = model.AddComponent<neuralWhipCtrl>();
+				whip.neuralWhipBulletPF = bullet;
+				whip.recycleRate = 1.5f;
+			}
 			if (virus == virusUnits.VI_remoteCannon) model.AddComponent<remoteCannonCTRL>();
 			if (virus == virusUnits.VJ_trueFalse) {
 				GameObject coin = Make("trueFalse", model);
