@@ -262,4 +262,31 @@ public class JobTests {
 		Assert.True(Play.Printed("TopLeft 216x35"));
 		Assert.True(Play.Printed("ad banner visible: True"));
 	}
+
+	[Fact]
+	public void ScriptsMoveTurnFadeAndRecolourTheirObjects() {
+		Play.Load("scene03_mainUI");
+		Play.Run(1);
+		Play.Near(303, Play.Find("logoRing").transform.localRotation.eulerAngles.z, 2.5f);
+		Assert.InRange(Play.Get<SpriteRenderer>("logo").color.a, 0.6f, 1);
+		float red = Play.Get<TextMesh>("text_dive").color.r;
+		Play.Step();
+		Assert.NotEqual(red, Play.Get<TextMesh>("text_dive").color.r);
+		Play.Mission(1);
+		Play.Run(1.2f);
+		Play.Near(294, Play.Find("pathwayRing").transform.localRotation.eulerAngles.z, 2.5f);
+		Play.Near(19, Play.Find("tube0").transform.localPosition.z, 0.3f);
+		Play.Near(0, Play.Find("displayText").transform.position.z);
+		Vector3 gauge = Play.Find("energyGauge").transform.position;
+		Assert.Equal(0, gauge.x, 2);
+		Assert.Equal(0, gauge.z, 2);
+		Play.Near(10, Play.Find("pauseButton").transform.position.z);
+		Play.Near(43, Play.Find("pauseButton").transform.rotation.eulerAngles.y, 1.5f);
+		Play.Tap("A_absorber_selected");
+		Assert.Equal(1, Play.Get<Renderer>("A_absorber_selected").material.GetFloat("_GlowMult"));
+		Play.Run(1);
+		Assert.InRange(Play.Get<Renderer>("A_absorber_selected").material.GetFloat("_GlowMult"), 0, 0.1f);
+		Play.Run(2);
+		Assert.Null(Play.Find("displayText"));
+	}
 }

@@ -179,7 +179,10 @@ public class RuleTests {
 		}
 		Assert.Equal(6, Play.Log.Split("BOSSHELL HIT!").Length - 1);
 		Assert.True(deathAnimation);
-		Play.Run(1.1f);
+		float fall = Play.Find("finalShellDeath").transform.position.y;
+		Play.Run(0.5f);
+		Assert.True(Play.Find("finalShellDeath").transform.position.y < fall);
+		Play.Run(0.6f);
 		Assert.Equal("scene05_levelComplete", Host.sceneName);
 	}
 
@@ -259,5 +262,26 @@ public class RuleTests {
 		Play.Tap("pauseButton");
 		Play.Tap("pauseRestart");
 		Assert.Equal("scene06_preloader", Host.sceneName);
+	}
+
+	[Fact]
+	public void BossPartsAnimate() {
+		gameCtrl game = Arena();
+		game.launchBoss(2);
+		Play.Run(3.1f);
+		Play.Near(1, Play.Find("arrivingShell").transform.position.z, 0.05f);
+		Assert.NotEqual(0, Play.Find("ramp").transform.localRotation.eulerAngles.z);
+		Play.Run(5.1f);
+		Assert.True(Play.Find("arrivingShell").transform.position.z > 2);
+		Arena().launchBoss(1);
+		Play.Run(0.5f);
+		Assert.NotEqual(0, Play.Find("fins").transform.localRotation.eulerAngles.z);
+		foreach (int id in new[] { 3, 5 }) {
+			Arena().launchBoss(id);
+			Play.Step();
+			Play.Active<bossWeakpoint>().First().doDamage(1000);
+			Play.Run(0.55f);
+			Assert.InRange(Play.Find("jawA").transform.localRotation.eulerAngles.x, 15, 40);
+		}
 	}
 }
