@@ -263,13 +263,20 @@ public static class Scenes {
 		return Host.Prefab(fx);
 	}
 
+	// a unit that travels a lane, its root tagged with its name
+	static GameObject Unit<T>(string name) where T : Component, new() {
+		GameObject unit = Make(name);
+		unit.tag = name;
+		unit.AddComponent<T>();
+		unit.AddComponent<unitMovementScript>();
+		return unit;
+	}
+
 	// one child model per virusUnits value, in order
 	static GameObject EnemyUnit(GameObject bullet) {
-		GameObject enemy = Make("enemyUnit");
-		enemy.tag = "enemyUnit";
-		var control = enemy.AddComponent<enemyUnitCTRL>();
+		GameObject enemy = Unit<enemyUnitCTRL>("enemyUnit");
+		var control = enemy.GetComponent<enemyUnitCTRL>();
 		control.bulletPF = bullet;
-		enemy.AddComponent<unitMovementScript>();
 		foreach (virusUnits virus in Enum.GetValues(typeof(virusUnits))) {
 			GameObject model = Collide(Make(virus.ToString(), enemy), 0.8f, "enemyUnit");
 			var weakpoint = model.AddComponent<weakpointCtrl>();
@@ -293,10 +300,7 @@ public static class Scenes {
 
 	// one child weapon per playerUnits value, in order; the side cruiser carries its wing
 	static GameObject PlayerUnit() {
-		GameObject player = Make("playerUnit");
-		player.tag = "playerUnit";
-		player.AddComponent<playerWeaponCTRL>();
-		player.AddComponent<unitMovementScript>();
+		GameObject player = Unit<playerWeaponCTRL>("playerUnit");
 		foreach (playerUnits unit in Enum.GetValues(typeof(playerUnits))) {
 			GameObject weapon = Collide(Make(unit.ToString(), player), 0.8f, "playerUnit");
 			weapon.AddComponent<playerWeaponColliderCTRL>();
@@ -311,10 +315,7 @@ public static class Scenes {
 	}
 
 	static GameObject PowerUp() {
-		GameObject powerUp = Make("powerUp");
-		powerUp.tag = "powerUp";
-		powerUp.AddComponent<powerUpCTRL>();
-		powerUp.AddComponent<unitMovementScript>();
+		GameObject powerUp = Unit<powerUpCTRL>("powerUp");
 		foreach (powerUpType type in Enum.GetValues(typeof(powerUpType))) Collide(Make(type.ToString(), powerUp), 0.8f, "powerUp");
 		return Host.Prefab(powerUp);
 	}

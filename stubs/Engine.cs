@@ -59,7 +59,6 @@ namespace UnityEngine {
 		internal bool awoken;
 		public Transform transform => gameObject.transform;
 		public Renderer renderer => gameObject.renderer;
-		public string tag => gameObject.tag;
 		public override string name { get => gameObject.name; set => gameObject.name = value; }
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 		public bool CompareTag(string t) => gameObject.CompareTag(t);
@@ -190,6 +189,7 @@ namespace UnityEngine {
 
 		// Clears the scene and builds NAME at once (Application.LoadLevel does it at the end of a frame).
 		public static void Load(string name, bool additive = false) {
+			pendingLevel = null;
 			if (!additive) {
 				foreach (var g in scene) g.destroyed = true;
 				scene.Clear();
