@@ -243,8 +243,11 @@ namespace UnityEngine {
 
 		static bool Runs(MonoBehaviour b) => !b.destroyed && b.enabled && b.gameObject.activeInHierarchy;
 
-		static List<MonoBehaviour> Behaviours() =>
-			scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => !b.destroyed).ToList();
+		static List<MonoBehaviour> Behaviours() => Active<MonoBehaviour>();
+
+		// the components of type T on the active scene objects
+		internal static List<T> Active<T>() where T : Component =>
+			scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<T>()).Where(c => !c.destroyed).ToList();
 
 		internal static IEnumerable<GameObject> Tree(GameObject root) {
 			yield return root;

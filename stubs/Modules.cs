@@ -73,8 +73,7 @@ namespace UnityEngine {
 	// a perspective camera looking down its own z axis
 	public class Camera : Behaviour {
 		public float fieldOfView = 60;
-		public static Camera main => Host.scene.Where(g => g.activeInHierarchy && g.CompareTag("MainCamera"))
-			.Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null);
+		public static Camera main => Host.Active<Camera>().FirstOrDefault(c => c.CompareTag("MainCamera"));
 		public float pixelWidth => Screen.width;
 		public float pixelHeight => Screen.height;
 		float tan => (float)Math.Tan(fieldOfView * Math.PI / 360);
@@ -99,11 +98,10 @@ namespace UnityEngine {
 	}
 
 	public static class Physics {
-		static List<Collider> Active() => Host.scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider>()).ToList();
 
 		public static bool Raycast(Ray ray, out RaycastHit hit, float distance, int layerMask) {
 			hit = new RaycastHit { distance = float.MaxValue };
-			foreach (var c in Active()) {
+			foreach (var c in Host.Active<Collider>()) {
 				if ((layerMask & (1 << c.gameObject.layer)) == 0) continue;
 				Vector3 oc = c.transform.position - ray.origin;
 				float t = Vector3.Dot(oc, ray.direction), d2 = Vector3.Dot(oc, oc) - t * t, r2 = c.radius * c.radius;
@@ -117,7 +115,7 @@ namespace UnityEngine {
 
 		// compares the active colliders after Update: OnTriggerEnter on a new overlap, OnTriggerStay while it lasts
 		internal static void Triggers() {
-			var cols = Active();
+			var cols = Host.Active<Collider>();
 			var now = new List<(Collider, Collider)>();
 			for (int i = 0; i < cols.Count; i++)
 				for (int j = i + 1; j < cols.Count; j++)
