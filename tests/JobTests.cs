@@ -58,6 +58,11 @@ public class JobTests {
 		enemyUnitCTRL virus = Play.Active<enemyUnitCTRL>().Single();
 		Assert.Equal(virusUnits.VF_bitShifter, virus.virusType);
 		Assert.Equal(1, virus.GetComponent<unitMovementScript>().padId);
+		// a second setup, with other lanes, looks up its own pads
+		game.numInjectorPads = 8;
+		game.setupGame();
+		Play.Step();
+		Assert.Equal(Play.Find("InjectorPad5").transform.position, Play.Launched<fxReturnToPool>(() => game.hitPlayer(5, virus.virusType)).transform.position);
 	}
 
 	[Fact]

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -162,6 +164,11 @@ public class RuleTests {
 		Assert.Equal("devScene_01", Host.sceneName);
 		GameObject shell = Play.Find("finalShell");
 		int Lane() => (int)Math.Round(Math.Atan2(shell.transform.position.x, shell.transform.position.y) * 180 / Math.PI / 45 + 8) % 8;
+		// a shell turned below zero launches on the lane it is over
+		finalBossShellCtrl shellCtrl = shell.GetComponent<finalBossShellCtrl>();
+		typeof(finalBossShellCtrl).GetField("currentRotation", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(shellCtrl, -10f);
+		MethodInfo launchBullet = typeof(finalBossShellCtrl).GetMethod("launchBullet", BindingFlags.NonPublic | BindingFlags.Instance);
+		Assert.Equal(0, Play.Launched<enemyUnitCTRL>(() => launchBullet.Invoke(shellCtrl, null)).GetComponent<unitMovementScript>().padId);
 		Play.Tap("B_disassembler");
 		for (int frame = 0; frame < 90; frame++) {
 			game.currentHP = 1000;
@@ -188,6 +195,7 @@ public class RuleTests {
 
 	[Fact]
 	public void SequencerRunsEachCommandAndWarnsOfAnUnknownOne() {
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE"); // a device with a comma decimal separator
 		Play.Load("scene06_preloader", 6);
 		Play.Get<levelLoaderCtrl>("_main").enabled = false;
 		gameCtrl game = Play.Game;

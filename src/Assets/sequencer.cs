@@ -53,7 +53,7 @@ public class sequencer : MonoBehaviour {
 	public void checkAndRunCommandList(){
 		if(hook.paused)return;
 		counter += hook.getDeltaTime();
-		float nextTime = float.Parse(currentCommand[1]);
+		float nextTime = float.Parse(currentCommand[1], System.Globalization.CultureInfo.InvariantCulture);
 		
 		if(counter > (nextTime)){
 			runCurrentCommand();
@@ -211,7 +211,7 @@ public class sequencer : MonoBehaviour {
 	
 	void displayText(){
 		if(currentCommand.Length == 4 && currentCommand[3].Length > 0){
-			float duration = float.Parse(currentCommand[3]);
+			float duration = float.Parse(currentCommand[3], System.Globalization.CultureInfo.InvariantCulture);
 			string inString = Regex.Replace(currentCommand[2], "<BR>", System.Environment.NewLine); 
 			hook.showOnScreenText(inString, (duration - 0.1f));
 		}else{

@@ -137,12 +137,14 @@ public class gameCtrl : MonoBehaviour {
 			foreach( GameObject thisGameObject in pathwayPassiveObjectList ) {
 				 Destroy(thisGameObject);
 			}
+			pathwayPassiveObjectList.Clear();
 		}
 		//g: injectorPads
 		if( injectorPadList.Count > 0 ) {
 			foreach( GameObject thisGameObject in injectorPadList ) {
 				 Destroy(thisGameObject);
 			}
+			injectorPadList.Clear();
 		}
 		
 		// create injector pads and disperse them in a circle around origin

@@ -55,7 +55,7 @@ public class finalBossShellCtrl : MonoBehaviour {
 	}
 
 	void launchBullet(){
-		int id = Mathf.FloorToInt ((360 - currentRotation %360f)/ 45);
+		int id = Mathf.FloorToInt (((360 - currentRotation %360f) %360f)/ 45);
 		hook.launchEnemyUnit ( id, virusUnits.VC_bullet, transform.position);
 		timeToLaunch = timeBetweenLaunches;
 	}
