@@ -35,6 +35,6 @@ public class remoteCannonCTRL : MonoBehaviour {
 		unitMovementScript tempScript = this.transform.parent.GetComponent<unitMovementScript>();
 		int padId = tempScript.padId;
 
-		hook.launchEnemyUnit(padId, virusUnits.VC_bullet, this.transform.parent.transform.position);
+		hook.launchEnemyUnit(padId, virusUnits.VC_bullet, this.transform.parent.position);
 	}
 }

@@ -131,7 +131,7 @@ public class bossCoreStateAnimation : MonoBehaviour {
 		Quaternion targetOrientation = Quaternion.Euler (targetRot);
 		transform.rotation = Quaternion.Slerp (transform.rotation, targetOrientation, hook.getDeltaTime () * 2f);
 		currentJawAmount = 0.8f * targetJawAmount + (1f - 0.8f)*currentJawAmount;
-		Vector2 jawRot = new Vector3 (currentJawAmount, 0, 0);
+		Vector3 jawRot = new Vector3 (currentJawAmount, 0, 0);
 		Quaternion jawRotation = Quaternion.Euler (jawRot);
 		jawA.transform.localRotation = jawRotation;
 		jawB.transform.localRotation = jawRotation;

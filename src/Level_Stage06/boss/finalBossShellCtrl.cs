@@ -49,7 +49,7 @@ public class finalBossShellCtrl : MonoBehaviour {
 		if (currNumHits == maxNumHits) {
 			GameObject death = Instantiate(deathAnimation) as GameObject;
 			death.transform.position = transform.position;
-			waitHook.GetComponent<sequencer>().clearWait();
+			waitHook.clearWait();
 			gameObject.SetActive(false);
 		}
 	}

@@ -221,7 +221,7 @@ public class touchCTRL : MonoBehaviour {
 				
 				
 				//convert touch point to ray
-				ray = cam.ScreenPointToRay((Vector2)Input.GetTouch(0).position);
+				ray = cam.ScreenPointToRay(Input.GetTouch(0).position);
 				
 				
 				// send ray to raycaster
