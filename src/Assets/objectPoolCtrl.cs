@@ -62,10 +62,8 @@ public class objectPoolCtrl : MonoBehaviour {
 
 		
 	public GameObject getEnemyUnit(){
-		GameObject tempGameOb;
 		if(enemyUnitPool.Count > 0){
-			tempGameOb = enemyUnitPool.Pop();
-			return tempGameOb;
+			return enemyUnitPool.Pop();
 		}else{
 			print("WARNING: UNABLE TO GET POOLED UNIT.");
 			return (GameObject) Instantiate(enemyUnitPF);
@@ -74,9 +72,7 @@ public class objectPoolCtrl : MonoBehaviour {
 	
 	public GameObject getPlayerUnit(){
 		if(playerUnitPool.Count > 0){
-			GameObject tempGameOb;
-			tempGameOb = playerUnitPool.Pop();
-			return tempGameOb;
+			return playerUnitPool.Pop();
 		}else{
 			return (GameObject) Instantiate(playerUnitsPF);
 		}
@@ -84,19 +80,15 @@ public class objectPoolCtrl : MonoBehaviour {
 
 	public GameObject getPowerUp(){
 		if(powerUpPool.Count > 0){
-			GameObject tempGameOb;
-			tempGameOb = powerUpPool.Pop();
-			return tempGameOb;
+			return powerUpPool.Pop();
 		}else{
 			return (GameObject) Instantiate(powerUpPF);
 		}
 	}
 
 	public GameObject getPowerUpText(){
-		GameObject tempGameOb;
 		if(powerUpTextPool.Count > 0){
-			tempGameOb = powerUpTextPool.Pop();
-			return tempGameOb;
+			return powerUpTextPool.Pop();
 		}else{
 			return (GameObject) Instantiate(powerUpTextPF);
 		}
@@ -131,9 +123,7 @@ public class objectPoolCtrl : MonoBehaviour {
 
 	public GameObject getHitPF(){
 		if(hitPool.Count > 0){
-			GameObject tempGameOb;
-			tempGameOb = hitPool.Pop();
-			return tempGameOb;
+			return hitPool.Pop();
 		}else{
 			return (GameObject) Instantiate(hitPF);
 		}
@@ -141,9 +131,7 @@ public class objectPoolCtrl : MonoBehaviour {
 
 	public GameObject getExplodePF(){
 		if(explodePool.Count > 0){
-			GameObject tempGameOb;
-			tempGameOb = explodePool.Pop();
-			return tempGameOb;
+			return explodePool.Pop();
 		}else{
 			return (GameObject) Instantiate(explodePF);
 		}

@@ -104,10 +104,8 @@ public class bossCoreStateAnimation : MonoBehaviour {
 	void doAnimBossAngry(){
 		angryTimer += hook.getDeltaTime();
 		float fitTimer = globalFunctions.fit (angryTimer,0f,angryAnimTime,0f,1f);
-		float rotMult = angryJawOpen.Evaluate (fitTimer)*angryJawOpenMax;
-		targetJawAmount = rotMult;
-		Vector3 rotRotVal = angryJawOpen.Evaluate (fitTimer )*angryRotTarget;
-		targetRot = rotRotVal;
+		targetJawAmount = angryJawOpen.Evaluate (fitTimer)*angryJawOpenMax;
+		targetRot = angryJawOpen.Evaluate (fitTimer )*angryRotTarget;
 		if (angryTimer >= angryAnimTime) {
 			currState = bossAnimStates.randomMovement;
 			angryTimer = 0f;
