@@ -211,11 +211,11 @@ public class boss6Attack : MonoBehaviour {
 					soundHook.playSFX(sfxClip.enemyLaunch);
 					
 					// BADDY swarm
-					float yes = Random.Range(0.0f,1.0f);
+					float coinflip = Random.Range(0.0f,1.0f);
 					
 					for(int i = 0; i < hook.numInjectorPads - 1; i++) {
 					
-						if(yes > 0.5f) {
+						if(coinflip > 0.5f) {
 					
 							if(i % 2 == 0) {
 								hook.launchEnemyUnit(i, virusUnits.VB_trojanData);

@@ -98,9 +98,9 @@ public class bossCoreRandomMovements : MonoBehaviour {
         yRot = Mathf.Clamp(yRot, yRotMin, yRotMax);
 
 
-        Quaternion xQuaternion = Quaternion.Euler(xRot, yRot, 0);
+        Quaternion headRotation = Quaternion.Euler(xRot, yRot, 0);
 		
-        transform.localRotation = xQuaternion;
+        transform.localRotation = headRotation;
 		
     }
 }
