@@ -6,7 +6,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// the rules, branches and error paths that the jobs rest on
+// the rules, branches and error paths that the features rest on
 public class RuleTests {
 	// mission 6's eight lanes with the sequencer held and the energy refilled at once
 	static gameCtrl Arena() {

@@ -3,8 +3,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// one short test a job, through the scenes as the example builds them
-public class JobTests {
+// a short test for each feature of the game, through the scenes as the example builds them
+public class FeatureTests {
 	[Fact]
 	public void SplashLeadsToTheMenuAndTheEndScreensBack() {
 		Play.Load("scene01_splash");
