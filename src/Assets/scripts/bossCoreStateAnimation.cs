@@ -84,7 +84,7 @@ public class bossCoreStateAnimation : MonoBehaviour {
 
 	void randomAnimChanges(){
 		randomTimer -= hook.getDeltaTime ();
-		if (randomTimer <= 0) {
+		if (randomTimer <= 0 && currState != bossAnimStates.angry) {
 			float coinflip = Random.Range(0f,1f);
 			if(coinflip > 0.5){
 				print ("Switch to randomMovement");

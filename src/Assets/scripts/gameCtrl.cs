@@ -498,7 +498,7 @@ void Update () {
 				tempTM.text = "+10HP!";
 				break;
 			case powerUpType.PowerUpGood:
-				int randGoodPowerUp = Random.Range(0,5);
+				int randGoodPowerUp = Random.Range(0,6);
 				switch(randGoodPowerUp) {
 					case 0:
 					case 1:

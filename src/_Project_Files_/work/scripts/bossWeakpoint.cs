@@ -31,6 +31,9 @@ public class bossWeakpoint : MonoBehaviour {
 	}
 
 	public void doDamage (float inDamage) {
+		if (currentHP <= 0.0f) {
+			return;
+		}
 		float damage = inDamage;
 		if (inDamage > currentHP) {
 			damage = currentHP;
@@ -100,14 +103,14 @@ public class bossWeakpoint : MonoBehaviour {
 			soundHook.playSFX (sfxClip.alarm);
 			bossAnimStateHook.play_BossAngry();
 			retaliate ();
-			hook.launchEnemyUnit (Random.Range(0,hook.numInjectorPads-1), virusUnits.VJ_trueFalse, new Vector3(0,0,0));
+			hook.launchEnemyUnit (Random.Range(0,hook.numInjectorPads), virusUnits.VJ_trueFalse, new Vector3(0,0,0));
 			break;
 
 		case boss.boss6:
 			soundHook.playSFX (sfxClip.alarm);
 			bossAnimStateHook.play_BossAngry();
 			retaliate ();
-			hook.launchEnemyUnit (Random.Range(0,hook.numInjectorPads-1), virusUnits.VJ_trueFalse, new Vector3(0,0,0));
+			hook.launchEnemyUnit (Random.Range(0,hook.numInjectorPads), virusUnits.VJ_trueFalse, new Vector3(0,0,0));
 			break;
 
 		default:

@@ -84,7 +84,7 @@ public class enemyUnitCTRL : MonoBehaviour {
 	public void takeDamage(float damage) {
 			
 			//bug test: this is called when it's destroyed
-			if (enemyUnitHP < 0.0f) {
+			if (enemyUnitHP <= 0.0f) {
 				print ("Doing damage to already dead unit!");
 				return ;
 			}

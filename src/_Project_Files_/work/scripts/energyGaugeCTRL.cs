@@ -28,7 +28,7 @@ public class energyGaugeCTRL : MonoBehaviour {
 		float p = hook.getCurrentNanoLevel () / hook.getMaxNanoLevel ();		
 		float calcDivisions = p * divisions;
 		for (int i = 0; i < divisions; i ++) {
-			if (i > calcDivisions) {
+			if (i >= calcDivisions) {
 				energyBars[i].SetActive(false);
 			}else{
 				energyBars[i].SetActive(true);

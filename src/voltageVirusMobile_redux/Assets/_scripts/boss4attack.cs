@@ -36,7 +36,7 @@ public class boss4attack : MonoBehaviour {
 		
 		if(powerUpTimer <= 0) {
 			
-			hook.launchPowerUP(powerUpType.PowerUpGood, Random.Range(0, hook.numInjectorPads - 1), 0 );
+			hook.launchPowerUP(powerUpType.PowerUpGood, Random.Range(0, hook.numInjectorPads), 0 );
 			
 			powerUpTimer = timeBetweenLaunchPowerUp;
 			

@@ -13,7 +13,7 @@ public class boss5attacks : MonoBehaviour {
 	void Start () {
 		hook = GameObject.Find("_main").GetComponent<gameCtrl>();
 		
-		padId = Random.Range(0, hook.numInjectorPads - 1);
+		padId = Random.Range(0, hook.numInjectorPads);
 	}
 	
 	// Update is called once per frame
@@ -34,17 +34,17 @@ public class boss5attacks : MonoBehaviour {
 							//Wall time;
 							hook.launchEnemyUnit(padId, virusUnits.VH_wall);
 							
-							int attackAdjacent = Random.Range(0, hook.numInjectorPads - 1);
+							int attackAdjacent = Random.Range(0, hook.numInjectorPads);
 							int store = attackAdjacent;
 							
 							while(attackAdjacent  == padId) {
-								 attackAdjacent = Random.Range(0, hook.numInjectorPads - 1);
+								 attackAdjacent = Random.Range(0, hook.numInjectorPads);
 								 store = attackAdjacent;
 							}
 							
 							hook.launchEnemyUnit(attackAdjacent, virusUnits.VB_trojanData);
 							while(attackAdjacent == padId || attackAdjacent == store) {
-								 attackAdjacent = Random.Range(0, hook.numInjectorPads - 1);
+								 attackAdjacent = Random.Range(0, hook.numInjectorPads);
 							}
 							hook.launchEnemyUnit(attackAdjacent, virusUnits.VB_trojanData);
 							
@@ -59,7 +59,7 @@ public class boss5attacks : MonoBehaviour {
 							
 							Random.seed = Random.Range(0, 9999);
 			
-							int rand = Random.Range(0, 5);
+							int rand = Random.Range(0, 6);
 									
 																	
 							switch(rand) {
@@ -96,7 +96,7 @@ public class boss5attacks : MonoBehaviour {
 							
 							}//switch hook.launchEnemyUnit
 							
-							padId = Random.Range(0, hook.numInjectorPads - 1);
+							padId = Random.Range(0, hook.numInjectorPads);
 							
 						}
 						

@@ -25,7 +25,7 @@ public class boss6Attack : MonoBehaviour {
 		
 		hook = GameObject.Find("_main").GetComponent<gameCtrl>();
 		
-		launchPad = Random.Range(0, hook.numInjectorPads - 1);
+		launchPad = Random.Range(0, hook.numInjectorPads);
 	}
 	
 	// Update is called once per frame
@@ -44,7 +44,7 @@ public class boss6Attack : MonoBehaviour {
 	
 	
 	int returnRandomAttack() {
-		return Random.Range(0, 5);
+		return Random.Range(0, 6);
 	}
 	
 	void launchAttacks() {
@@ -65,17 +65,17 @@ public class boss6Attack : MonoBehaviour {
 						//Wall time;
 						hook.launchEnemyUnit(launchPad, virusUnits.VH_wall);
 							
-						int attackAdjacent = Random.Range(0, hook.numInjectorPads - 1);
+						int attackAdjacent = Random.Range(0, hook.numInjectorPads);
 						int store = attackAdjacent;
 							
 						while(attackAdjacent  == launchPad) {
-							 attackAdjacent = Random.Range(0, hook.numInjectorPads - 1);
+							 attackAdjacent = Random.Range(0, hook.numInjectorPads);
 							 store = attackAdjacent;
 						}
 							
 						hook.launchEnemyUnit(attackAdjacent, virusUnits.VB_trojanData);
 						while(attackAdjacent == launchPad || attackAdjacent == store) {
-							 attackAdjacent = Random.Range(0, hook.numInjectorPads - 1);
+							 attackAdjacent = Random.Range(0, hook.numInjectorPads);
 						}
 						hook.launchEnemyUnit(attackAdjacent, virusUnits.VB_trojanData);
 						
@@ -90,7 +90,7 @@ public class boss6Attack : MonoBehaviour {
 						
 						//Launch a random enemy
 						
-						int rand = Random.Range(0, 4);
+						int rand = Random.Range(0, 5);
 						
 									switch(rand) {
 													
@@ -135,10 +135,10 @@ public class boss6Attack : MonoBehaviour {
 				
 				if(attackTimer <= 0) {
 						
-						int alternate = Random.Range(0, hook.numInjectorPads - 1);
+						int alternate = Random.Range(0, hook.numInjectorPads);
 				
 						while(alternate  == launchPad) {
-							 alternate = Random.Range(0, hook.numInjectorPads - 1);
+							 alternate = Random.Range(0, hook.numInjectorPads);
 						}
 						
 						hook.launchEnemyUnit(alternate, virusUnits.VM_DrillTrain);
@@ -169,17 +169,17 @@ public class boss6Attack : MonoBehaviour {
 						//Wall time;
 						hook.launchEnemyUnit(launchPad, virusUnits.VH_wall);
 							
-						int attackAdjacent = Random.Range(0, hook.numInjectorPads - 1);
+						int attackAdjacent = Random.Range(0, hook.numInjectorPads);
 						int store = attackAdjacent;
 							
 						while(attackAdjacent  == launchPad) {
-							 attackAdjacent = Random.Range(0, hook.numInjectorPads - 1);
+							 attackAdjacent = Random.Range(0, hook.numInjectorPads);
 							 store = attackAdjacent;
 						}
 							
 						hook.launchEnemyUnit(attackAdjacent, virusUnits.VB_trojanData);
 						while(attackAdjacent == launchPad || attackAdjacent == store) {
-							 attackAdjacent = Random.Range(0, hook.numInjectorPads - 1);
+							 attackAdjacent = Random.Range(0, hook.numInjectorPads);
 						}
 						hook.launchEnemyUnit(attackAdjacent, virusUnits.VB_trojanData);
 						

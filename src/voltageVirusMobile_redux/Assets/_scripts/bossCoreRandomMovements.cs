@@ -12,7 +12,7 @@ public class bossCoreRandomMovements : MonoBehaviour {
     public float 	xRotMin		= -10.0f;
 
     public float  	yRotMax		= 5.0f;
-    public float 	yRotMin 	= 5.0f;
+    public float 	yRotMin 	= -5.0f;
 
     public float 	rotateSpeed	= 5.0f;
 	
